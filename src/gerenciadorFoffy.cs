@@ -48,7 +48,7 @@ public class gerenciadorFoffy : MonoBehaviour {
 			}
 			if(p == 1){
 				GameObject inst1 = Instantiate (listaFoffy[1]) as GameObject;
-				foffyAmarelo.Add(inst1);
+				foffyVerde.Add(inst1);
 				todosFoffy.Add(inst1);
 			}
 			if(p == 2){
@@ -58,7 +58,7 @@ public class gerenciadorFoffy : MonoBehaviour {
 			}
 			if(p == 3){
 				GameObject inst3 = Instantiate (listaFoffy[3]) as GameObject;
-				foffyVerde.Add(inst3);
+				foffyAmarelo.Add(inst3);
 				todosFoffy.Add(inst3);
 			}
 			if(p == 11){
