@@ -29,7 +29,8 @@ public static class GameScene
 		{
 			Add<teate2>(Solid("teate2", -3, 0, 0, 0.5f));
 			Add<testeBalao>(Solid("testeBalao", 0, -3, 0, 0.5f));
-			Add<testeClickHoud>(Solid("testeClickHoud", 3, 0, 0, 0.5f));
+			// Nearer the camera, so that the other two, following the pointer, do not cover it.
+			Add<testeClickHoud>(Solid("testeClickHoud", 3, 0, -1, 0.5f));
 		}
 		else
 		{

@@ -13,7 +13,7 @@ using Object = UnityEngine.Object;
 public abstract class GameTest
 {
 	protected readonly StringWriter output = new StringWriter();
-	protected readonly string save = Directory.CreateTempSubdirectory().FullName;
+	protected string save = Directory.CreateTempSubdirectory().FullName;
 
 	protected void Start(bool teste = false, int width = 1280, string saved = "")
 	{
