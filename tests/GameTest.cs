@@ -41,6 +41,15 @@ public abstract class GameTest
 	protected static unityad Ad => Find<unityad>("anuncio");
 	protected static foffy[] Balloons => Object.FindObjectsOfType<foffy>();
 
+	protected static GameObject Spawn(int kind, float x, float y = -3)
+	{
+		GameObject g = Object.Instantiate(Manager.listaFoffy[kind]);
+		g.transform.position = new Vector3(x, y);
+		return g;
+	}
+
+	protected static void Fail() => Do("click nivel2", "wait 66", "press gerenciador DestroiTodosFoffys", "wait 0.1");
+
 	protected static void Tap(GameObject g)
 	{
 		Vector3 p = Camera.main.WorldToScreenPoint(g.transform.position);

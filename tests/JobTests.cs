@@ -153,7 +153,7 @@ public class JobTests : GameTest
 	public void Converter()
 	{
 		Start();
-		Object.Instantiate(Manager.listaFoffy[5]).transform.position = new Vector3(0, -7);
+		Spawn(5, 0, -7);
 		Do("wait 0.1");
 		foffy[] colours = Balloons.Where(b => b.GetComponent<foffyTuto>() == null && b.idFoffy != "conversor").ToArray();
 		string cor = colours[0].idFoffy;
@@ -299,6 +299,4 @@ public class JobTests : GameTest
 		Assert.Equal("", Label("scoreB"));
 		Assert.False(Find<Animator>("metaSlider").GetBool("mostraSlider"));
 	}
-
-	void Fail() => Do("click nivel2", "wait 66", "press gerenciador DestroiTodosFoffys", "wait 0.1");
 }
