@@ -10,7 +10,7 @@ using Object = UnityEngine.Object;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test starts afresh: its own save folder, a fixed seed, and the scene as the example builds it.
-public abstract class GameTest
+public abstract class GameTest : IDisposable
 {
 	protected readonly StringWriter output = new StringWriter();
 	protected string save = Directory.CreateTempSubdirectory().FullName;
@@ -28,6 +28,11 @@ public abstract class GameTest
 		Do("wait 0.1");
 	}
 
+	public void Dispose()
+	{
+		Directory.Delete(save, true);
+	}
+
 	protected static void Do(params string[] commands)
 	{
 		foreach (string c in commands) GameScene.Command(c);
@@ -41,7 +46,7 @@ public abstract class GameTest
 	protected static unityad Ad => Find<unityad>("anuncio");
 	protected static foffy[] Balloons => Object.FindObjectsOfType<foffy>();
 
-	protected static GameObject Spawn(int kind, float x, float y = -3)
+	protected static GameObject Spawn(int kind, float x, float y = -6.5f)
 	{
 		GameObject g = Object.Instantiate(Manager.listaFoffy[kind]);
 		g.transform.position = new Vector3(x, y);
