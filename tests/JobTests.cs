@@ -88,6 +88,7 @@ public class JobTests : GameTest
 		Assert.True(Find<Stars>("estrelas2").estrelas >= 1);
 		Do("click proxNivel", "wait 0.1");
 		Assert.Equal(3, Menu.level);
+		Assert.Null(GameObject.Find("estrela1(Clone)"));
 		Assert.True(Menu.gameStarted);
 	}
 

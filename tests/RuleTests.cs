@@ -56,15 +56,24 @@ public class RuleTests : GameTest
 	}
 
 	[Theory]
-	[InlineData("destroyer=2", 3)]
-	[InlineData("destroyer=2 highScore2=100", 2)]
-	public void UnlockOnlyOnAFirstClear(string saved, int unlocked)
+	[InlineData("destroyer=2", 3, 300)]
+	[InlineData("destroyer=2 highScore2=400", 2, 400)]
+	public void UnlockOnlyOnAFirstClearAndKeepTheBest(string saved, int unlocked, int record)
 	{
 		Start(saved: saved);
 		EndLevel2(300);
 		Assert.Equal(unlocked, Score.destroiCadeado);
 		Assert.Equal(unlocked == 3, GameObject.Find("cadeado3") == null);
-		Assert.Equal(300, Score.listaMelhores[2]);
+		Assert.Equal(record, Score.listaMelhores[2]);
+	}
+
+	[Fact]
+	public void LevelStarsKeepTheBestCount()
+	{
+		Start(saved: "destroyer=2");
+		EndLevel2(264);
+		EndLevel2(220);
+		Assert.Equal("3estrelas", Find<Renderer>("estrelas2").material.mainTexture.name);
 	}
 
 	[Fact]
