@@ -323,7 +323,7 @@ public static class GameScene
 			Animation animation = g.animation;
 			if (animation != null && animation.current != null) line += " playing " + animation.current;
 			Animator animator = g.GetComponent<Animator>();
-			if (animator != null) line += string.Concat(animator.parameters.Where(p => p.Value).Select(p => " " + p.Key));
+			if (animator != null) line += string.Concat(animator.bools.Where(p => p.Value).Select(p => " " + p.Key));
 			Console.WriteLine(line);
 		}
 	}

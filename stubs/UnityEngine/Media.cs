@@ -63,9 +63,9 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		public Dictionary<string, bool> parameters = new Dictionary<string, bool>();
-		public void SetBool(string name, bool value) => parameters[name] = value;
-		public bool GetBool(string name) => parameters.TryGetValue(name, out bool value) && value;
-		internal override void Cloned() => parameters = new Dictionary<string, bool>(parameters);
+		public Dictionary<string, bool> bools = new Dictionary<string, bool>();
+		public void SetBool(string name, bool value) => bools[name] = value;
+		public bool GetBool(string name) => bools.TryGetValue(name, out bool value) && value;
+		internal override void Cloned() => bools = new Dictionary<string, bool>(bools);
 	}
 }
