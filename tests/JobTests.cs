@@ -102,6 +102,7 @@ public class JobTests : GameTest
 		int record = Score.incrementaScore;
 		string next = Directory.CreateTempSubdirectory().FullName;
 		File.Copy(Path.Combine(save, "PlayerPrefs.txt"), Path.Combine(next, "PlayerPrefs.txt"));
+		Directory.Delete(save, true);
 		save = next;
 		Start();
 		Assert.Equal(record, Score.listaMelhores[2]);
