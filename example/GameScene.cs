@@ -315,7 +315,7 @@ public static class GameScene
 			string line = g.name + " " + g.transform.position;
 			Renderer r = g.renderer;
 			if (r != null && r.enabled)
-				line += " " + r.material.mainTexture + (r.material.color.ToString() != Color.white.ToString() ? " " + r.material.color : "");
+				line += " " + r.material.mainTexture + (!r.material.color.Equals(Color.white) ? " " + r.material.color : "");
 			Text text = g.GetComponent<Text>();
 			if (text != null && text.text != "") line += " \"" + text.text + "\"";
 			Slider slider = g.GetComponent<Slider>();
