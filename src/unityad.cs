@@ -107,6 +107,7 @@ public class unityad : MonoBehaviour {
 		cVidasTotal=cVidasTotal+10;
 		menuConti.SetActive(true);
 		menuConvi.SetActive(false);
+		scoreManager.foffysContinua = cVidasTotal;
 		scoreManager.salvar();
 		qtdeContinua++;
 	}

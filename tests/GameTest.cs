@@ -28,6 +28,16 @@ public abstract class GameTest : IDisposable
 		Do("wait 0.1");
 	}
 
+	// A new start on what was saved: the file moves to a new folder, so that it is read afresh.
+	protected void Restart()
+	{
+		string next = Directory.CreateTempSubdirectory().FullName;
+		File.Copy(Path.Combine(save, "PlayerPrefs.txt"), Path.Combine(next, "PlayerPrefs.txt"));
+		Directory.Delete(save, true);
+		save = next;
+		Start();
+	}
+
 	public void Dispose()
 	{
 		Directory.Delete(save, true);

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -100,11 +99,7 @@ public class JobTests : GameTest
 		PopUntil(() => Score.mostrandoScore);
 		Do("wait 4");
 		int record = Score.incrementaScore;
-		string next = Directory.CreateTempSubdirectory().FullName;
-		File.Copy(Path.Combine(save, "PlayerPrefs.txt"), Path.Combine(next, "PlayerPrefs.txt"));
-		Directory.Delete(save, true);
-		save = next;
-		Start();
+		Restart();
 		Assert.Equal(record, Score.listaMelhores[2]);
 		Assert.Null(GameObject.Find("cadeado3"));
 		Assert.Equal(5, Ad.cVidasTotal);
@@ -253,6 +248,8 @@ public class JobTests : GameTest
 		Do("click loginFace", "click PostFace", "click ConvidaFace");
 		Assert.Contains("facebook: posted", output.ToString());
 		Assert.Equal(10, Ad.cVidasTotal);
+		Restart();
+		Assert.Equal("10", Label("vidasTotal"));
 	}
 
 	[Fact]
