@@ -69,11 +69,12 @@ namespace UnityEngine
 			Colliders().Where(c => (layerMask & 1 << c.gameObject.layer) != 0 && Overlap(c, position, radius)).ToArray();
 	}
 
-	// Orthographic, 5 world units from the middle to the top; the screen is 960 x 640 pixels, (0, 0) bottom-left.
+	// Orthographic, 10 world units from the middle to each side (6.67 to the top); the screen is 960 x 640 pixels,
+	// (0, 0) bottom-left.
 	public class Camera : Behaviour
 	{
 		public const int pixelWidth = 960, pixelHeight = 640;
-		const float unitsPerPixel = 10f / pixelHeight;
+		const float unitsPerPixel = 20f / pixelWidth;
 
 		public static Camera main =>
 			Engine.scene.Where(g => g.tag == "MainCamera" && g.activeInHierarchy).Select(g => g.GetComponent<Camera>()).FirstOrDefault(c => c != null && c.enabled);
