@@ -111,6 +111,14 @@ public static class GameScene
 		area.isTrigger = true;
 		area.radius = 4;
 
+		// Balloons that get away: one large sphere, its lower edge at y = 6.9, just above the top of the screen (6.67),
+		// so flat across the screen's width that every balloon enters it before its centre leaves the screen.
+		GameObject fuga = Make("fuga", 0, 1006.9f);
+		Add<fugaFoffy>(fuga);
+		Collider teto = fuga.AddComponent<Collider>();
+		teto.isTrigger = true;
+		teto.radius = 1000;
+
 		GameObject painel = Make("hud");
 		newUiHud hud = Add<newUiHud>(painel);
 		hud.scoreObjeto = placar;

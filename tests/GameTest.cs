@@ -63,7 +63,22 @@ public abstract class GameTest : IDisposable
 		return g;
 	}
 
-	protected static void Fail() => Do("click nivel2", "wait 66", "press gerenciador DestroiTodosFoffys", "wait 0.1");
+	// Level 2 with every balloon left to get away.
+	protected static void Fail()
+	{
+		Do("click nivel2");
+		WaitUntil(() => Score.foffysDestruidos == Menu.balloonsCuantity);
+		Do("wait 0.1");
+	}
+
+	protected static void WaitUntil(Func<bool> done)
+	{
+		for (int n = 0; !done(); n++)
+		{
+			Assert.True(n < 3000, "never done");
+			Do("wait 0.1");
+		}
+	}
 
 	protected static void Tap(GameObject g)
 	{

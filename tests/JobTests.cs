@@ -128,7 +128,10 @@ public class JobTests : GameTest
 		Assert.True(Menu.survivorMode);
 		Assert.Equal("20", Label("survivorB"));
 		PopUntil(() => Score.incrementaScore > 0);
-		for (int i = 0; i < 20; i++) Do("press score TerminaInsane");
+		WaitUntil(() => Score.finalInsane == 1);
+		Do("wait 0.1");
+		Assert.Equal("19", Label("survivorB"));
+		WaitUntil(() => Score.mostrandoScoreInsano);
 		Do("wait 4");
 		Assert.Equal("scoreInsane", Score.telaScore.renderer.material.mainTexture.name);
 		Assert.Equal(10, Score.listaMelhores[45]);

@@ -88,6 +88,23 @@ public class RuleTests : GameTest
 	}
 
 	[Theory]
+	[InlineData("click nivel2", true)]
+	[InlineData("", false)]
+	public void ABalloonThatGetsAwayIsRemovedAndCountsOnlyInALevel(string start, bool counted)
+	{
+		Start(saved: "destroyer=2");
+		Do(start, "wait 0.1");
+		Score.foffysDestruidos = 21;
+		GameObject balao = Spawn(0, 0, 6.5f);
+		Do("wait 0.1");
+		Assert.True(balao == null);
+		Assert.Equal(counted ? 22 : 21, Score.foffysDestruidos);
+		Assert.Equal(counted, Score.terminou);
+		Assert.Equal(0, Score.incrementaScore);
+		Assert.Equal(0, Score.finalInsane);
+	}
+
+	[Theory]
 	[InlineData(0, "press anuncio usouvida")]
 	[InlineData(3, "")]
 	public void WithNoLivesTheRoundEndsOnTheScoreScreen(int invites, string action)
