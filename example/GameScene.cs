@@ -71,7 +71,7 @@ public static class GameScene
 		score.telaScore.SetActive(false);
 		score.botoesScore = Make("botoesScore");
 		score.botoesScore.SetActive(false);
-		score.proxNivel = Button("proxNivel", "proxNivel", 0, 1.4f);
+		score.proxNivel = Button("proxNivel", "proxNivel", 0, 1.4f, -1);
 		score.proxNivel.transform.parent = score.botoesScore.transform;
 		score.proxNivel.renderer.enabled = false;
 		score.proxNivel.collider.enabled = false;
@@ -90,7 +90,7 @@ public static class GameScene
 				stars.texturas = estrelas;
 				score.estrelasObj.Add(stars.gameObject);
 			}
-			score.cadeadosObjts.Add(Solid("cadeado" + i, x, y, -1.5f, 0.3f));
+			score.cadeadosObjts.Add(Solid("cadeado" + i, x, y, 0.5f, 0.3f));
 		}
 
 		// The spawner below the screen, its balloons in the order its Update spawns them.
@@ -149,9 +149,9 @@ public static class GameScene
 		musica.clip = new AudioClip { name = "musica", length = 60 };
 		musica.loop = true;
 		fade.inicioMaterial = tela.renderer.material;
-		fade.brasilBto = Button("brasilBto", "idPort", -2, 0);
+		fade.brasilBto = Button("brasilBto", "idPort", -2, 0, -1);
 		fade.brasilMaterial = fade.brasilBto.renderer.material;
-		fade.euaBto = Button("euaBto", "idIngles", 2, 0);
+		fade.euaBto = Button("euaBto", "idIngles", 2, 0, -1);
 		fade.euaMaterial = fade.euaBto.renderer.material;
 		fade.portText = Label("portText", "Português").gameObject;
 		fade.inglesText = Label("inglesText", "English").gameObject;
@@ -219,9 +219,10 @@ public static class GameScene
 		return g;
 	}
 
-	static GameObject Button(string name, string id, float x, float y)
+	// Behind the balloons' plane (z = 0) unless nearer the camera is asked for, so that a tap on a balloon in front pops it.
+	static GameObject Button(string name, string id, float x, float y, float z = 1)
 	{
-		GameObject g = Solid(name, x, y, -1, 0.3f);
+		GameObject g = Solid(name, x, y, z, 0.3f);
 		g.AddComponent<IdBotoes>().id = id;
 		return g;
 	}

@@ -144,6 +144,17 @@ public class RuleTests : GameTest
 		Assert.Equal(660, Score.incrementaScore);
 	}
 
+	[Fact]
+	public void ATapOnABalloonInFrontOfALockedButtonPopsIt()
+	{
+		Start();
+		Vector3 nivel = GameObject.Find("nivel20").transform.position;
+		GameObject balao = Spawn(0, nivel.x, nivel.y);
+		Tap(balao);
+		Assert.True(balao == null);
+		Assert.Equal(10, Score.incrementaScore);
+	}
+
 	[Theory]
 	[InlineData("brasilBto", "Pontos: 0", "Meta: 220", "Melhor:50", "Nivel 2 concluido!", "Novo recorde!", "Nivel nao concluido!")]
 	[InlineData("euaBto", "Score: 0", "Goal: 220", "Best:50", "Level 2 Cleared!", "New high score!", "Level failed!")]
