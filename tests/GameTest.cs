@@ -71,15 +71,6 @@ public abstract class GameTest : IDisposable
 		Do("wait 0.1");
 	}
 
-	protected static void WaitUntil(Func<bool> done)
-	{
-		for (int n = 0; !done(); n++)
-		{
-			Assert.True(n < 3000, "never done");
-			Do("wait 0.1");
-		}
-	}
-
 	protected static void Tap(GameObject g)
 	{
 		Vector3 p = Camera.main.WorldToScreenPoint(g.transform.position);
@@ -87,12 +78,15 @@ public abstract class GameTest : IDisposable
 	}
 
 	// Taps each balloon that can be hit, low on the screen, as it comes, until done.
-	protected static void PopUntil(Func<bool> done)
+	protected static void PopUntil(Func<bool> done) => WaitUntil(done, true);
+
+	// Runs frames until done; with pop, taps the balloons as they come instead of letting them get away.
+	protected static void WaitUntil(Func<bool> done, bool pop = false)
 	{
 		for (int n = 0; !done(); n++)
 		{
 			Assert.True(n < 3000, "never done");
-			foffy f = Balloons.FirstOrDefault(b => b.collider.enabled && b.transform.position.y > -6 && b.transform.position.y < 1.5f);
+			foffy f = pop ? Balloons.FirstOrDefault(b => b.collider.enabled && b.transform.position.y > -6 && b.transform.position.y < 1.5f) : null;
 			if (f != null) Tap(f.gameObject);
 			else Do("wait 0.1");
 		}
