@@ -357,7 +357,7 @@ public class scoreScript : MonoBehaviour
 				// Unlocks the next level only the first time a level is cleared, when its best is
 				// still 0, and never past index 45. Replays destroy the already-unlocked lock
 				// index again.
-				if(destroiCadeado <=45 && melhorAtual == 0)
+				if(destroiCadeado <45 && melhorAtual == 0)
 				{
 					destroiCadeado++;
 				}

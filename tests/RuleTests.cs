@@ -58,12 +58,13 @@ public class RuleTests : GameTest
 	[Theory]
 	[InlineData("destroyer=2", 3, 300)]
 	[InlineData("destroyer=2 highScore2=400", 2, 400)]
+	[InlineData("destroyer=45", 45, 300)]
 	public void UnlockOnlyOnAFirstClearAndKeepTheBest(string saved, int unlocked, int record)
 	{
 		Start(saved: saved);
 		EndLevel2(300);
 		Assert.Equal(unlocked, Score.destroiCadeado);
-		Assert.Equal(unlocked == 3, GameObject.Find("cadeado3") == null);
+		Assert.Equal(unlocked > 2, GameObject.Find("cadeado3") == null);
 		Assert.Equal(record, Score.listaMelhores[2]);
 	}
 
