@@ -59,6 +59,7 @@ public class fadeOut : MonoBehaviour {
 				if(buttonPressed.id == "idPort"){
 
 					menuScript.idiomaStatus = MenuManipulator.StatusIdioma.Portugues;
+					StopAllCoroutines();
 					StartCoroutine(idiomaFadeOut());
 					
 				}
@@ -66,6 +67,7 @@ public class fadeOut : MonoBehaviour {
 				if (buttonPressed.id == "idIngles"){
 
 					menuScript.idiomaStatus = MenuManipulator.StatusIdioma.Ingles;
+					StopAllCoroutines();
 					StartCoroutine(idiomaFadeOut());
 					
 				}
@@ -76,9 +78,7 @@ public class fadeOut : MonoBehaviour {
 	IEnumerator idiomaFadeOut(){
 			while (timer < 1.0f) {
             timer += Time.deltaTime;  
-            // timer is shared and not reset first, so it goes 0 to 1 while teste goes 2 to about
-            // 1.
-            teste = 2 - timer;
+            teste = 1 - timer;
             brasilMaterial.SetColor("_Color", new Color(0.0f,0.0f,0.0f, teste));
 			euaMaterial.SetColor("_Color", new Color(0.0f,0.0f,0.0f, teste));
             yield return null;
