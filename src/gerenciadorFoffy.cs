@@ -73,7 +73,7 @@ public class gerenciadorFoffy : MonoBehaviour {
 				todosFoffy.Add(inst12);
 			}
 			
-			listaFoffy[p].transform.position = new Vector3(Random.Range(transform.position.x - 10, transform.position.x + 10), Random.Range(transform.position.y - 0.1f, transform.position.y + 0.1f), 0);
+			todosFoffy[todosFoffy.Count - 1].transform.position = new Vector3(Random.Range(transform.position.x - 10, transform.position.x + 10), Random.Range(transform.position.y - 0.1f, transform.position.y + 0.1f), 0);
 		}
 	}
 	/// <summary>

@@ -153,6 +153,8 @@ public class JobTests : GameTest
 	public void Converter()
 	{
 		Start();
+		// The start's four colour balloons, gathered within the converter's reach.
+		foreach (foffy b in Balloons) b.transform.position = new Vector3(0, -7);
 		Spawn(5, 0, -7);
 		Do("wait 0.1");
 		foffy[] colours = Balloons.Where(b => b.GetComponent<foffyTuto>() == null && b.idFoffy != "conversor").ToArray();
