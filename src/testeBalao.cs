@@ -23,7 +23,7 @@ public class testeBalao : MonoBehaviour {
 	    // We want the balloon to move right and left following a sine wave.
 	    angle=Mathf.Sin(Time.time * rotateSpeed) * rotateAmount;
 	    // Set the balloon's roation.
-	    this.transform.eulerAngles = new Vector3(0, 0, 0);
+	    this.transform.eulerAngles = new Vector3(0, 0, angle);
 	    // Apply our vector to our position, and multiply it by deltaTime to make it framerate independent.
 	    this.transform.position += vMove * Time.deltaTime;
 		
