@@ -95,7 +95,7 @@ public class newUiHud : MonoBehaviour {
 			est03 = Mathf.FloorToInt(objectiveScore * 1.20F / 10);
 			est03 = Mathf.FloorToInt((int)(est03 * 10));
 			
-			if(menuScript.idiomaStatus == 0){
+			if(menuScript.idiomaStatus == MenuManipulator.StatusIdioma.Portugues){
 				// The label shows incrementaScore, the live running total, while the bar and star
 				// checks use score, the counted-up display value.
 				scoreB.text = "Pontos: " + scriptScore.incrementaScore.ToString();
@@ -194,7 +194,7 @@ public class newUiHud : MonoBehaviour {
 			
 			if(scriptScore.melhorAtual >0){
 				
-			if(menuScript.idiomaStatus == 0){
+			if(menuScript.idiomaStatus == MenuManipulator.StatusIdioma.Portugues){
 				melhorB.text = "Melhor:" +scriptScore.melhorAtual.ToString();
 				melhorP.text = "Melhor:" +scriptScore.melhorAtual.ToString();
 			}else{
@@ -303,7 +303,7 @@ public class newUiHud : MonoBehaviour {
 				// Counts down from 20, the same count at which TerminaInsane opens the insane
 				// score screen. Example: 7 finished gives 13 left.
 				restaFoffy = 20 - scriptScore.finalInsane;
-				if(menuScript.idiomaStatus == 0){
+				if(menuScript.idiomaStatus == MenuManipulator.StatusIdioma.Portugues){
 					if(scriptScore.melhorAtual >0)
 					{
 						melhorB.text = "Melhor: " + scriptScore.melhorAtual.ToString();

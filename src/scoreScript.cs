@@ -168,7 +168,7 @@ public class scoreScript : MonoBehaviour
 								
 								somScript.PlaySound(30, false, 0.5F);
 								
-								if(scriptMenu.idiomaStatus == 0){
+								if(scriptMenu.idiomaStatus == MenuManipulator.StatusIdioma.Portugues){
 									nivelB.text = "Nivel nao concluido!";
 									nivelV.text = "Nivel nao concluido!";
 								}else{
@@ -285,7 +285,7 @@ public class scoreScript : MonoBehaviour
 				if(scriptMenu.highScore < incrementaScore ){
 					
 					novoRecorde = true;
-					if(scriptMenu.idiomaStatus == 0){
+					if(scriptMenu.idiomaStatus == MenuManipulator.StatusIdioma.Portugues){
 						recordeB.text = "Novo recorde!";
 						recordeV.text = "Novo recorde!";
 					}else{
@@ -328,7 +328,7 @@ public class scoreScript : MonoBehaviour
 			telaScore.renderer.material.mainTexture = scoreNivels;
 			
 			
-			if(scriptMenu.idiomaStatus == 0){
+			if(scriptMenu.idiomaStatus == MenuManipulator.StatusIdioma.Portugues){
 				nivelB.text = "Nivel " + scriptMenu.level.ToString() + " concluido!";
 				nivelV.text = "Nivel " + scriptMenu.level.ToString() + " concluido!";
 			}else{
@@ -369,7 +369,7 @@ public class scoreScript : MonoBehaviour
 					
 					novoRecorde = true;
 					
-					if(scriptMenu.idiomaStatus == 0){
+					if(scriptMenu.idiomaStatus == MenuManipulator.StatusIdioma.Portugues){
 						recordeB.text = "Novo recorde!";
 						recordeV.text = "Novo recorde!";
 					}else{
