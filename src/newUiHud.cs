@@ -65,8 +65,8 @@ public class newUiHud : MonoBehaviour {
 	void Start ()
 	{
 		foffyManager = foffyGerenciador.GetComponent<gerenciadorFoffy>();
-		menuScript = (MenuManipulator)Camera.main.GetComponent<MenuManipulator>();
-		scriptScore = (scoreScript)scoreObjeto.GetComponent<scoreScript>();
+		menuScript = Camera.main.GetComponent<MenuManipulator>();
+		scriptScore = scoreObjeto.GetComponent<scoreScript>();
 		metaSlider.value = 0;
 		umaVez = true;
 	}
@@ -77,7 +77,7 @@ public class newUiHud : MonoBehaviour {
 		
 		teste = scriptScore.novoRecorde;
 		objectiveScore = (int)menuScript.objectiveScore;
-		score = (int)scriptScore.score;
+		score = scriptScore.score;
 		// The bar tops out at 120% of the goal, so it is full exactly at the third-star threshold;
 		// a goal of 0 gives a zero-length bar.
 		metaSlider.maxValue = menuScript.objectiveScore * 1.2F;
@@ -89,11 +89,11 @@ public class newUiHud : MonoBehaviour {
 			// est01 is the goal itself; est02 and est03 are 110% and 120% of it rounded down to a
 			// multiple of 10. Example: goal 437 gives 480.7/10 = 48 -> 480 and 524.4/10 = 52 ->
 			// 520.
-			est01 = Mathf.FloorToInt((int)objectiveScore);
+			est01 = objectiveScore;
 			est02 = Mathf.FloorToInt(objectiveScore * 1.10F / 10);
-			est02 = Mathf.FloorToInt((int)(est02 * 10));
+			est02 = est02 * 10;
 			est03 = Mathf.FloorToInt(objectiveScore * 1.20F / 10);
-			est03 = Mathf.FloorToInt((int)(est03 * 10));
+			est03 = est03 * 10;
 			
 			if(menuScript.idiomaStatus == MenuManipulator.StatusIdioma.Portugues){
 				// The label shows incrementaScore, the live running total, while the bar and star
@@ -121,14 +121,14 @@ public class newUiHud : MonoBehaviour {
 			// Shows how many points are still missing for the next star threshold; once all three
 			// are passed it shows "000".
 			if(score<est01){
-				estrela1B.text = Mathf.FloorToInt((int)(est01 - score)).ToString();
-				estrela1S.text = Mathf.FloorToInt((int)(est01 - score)).ToString();
+				estrela1B.text = (est01 - score).ToString();
+				estrela1S.text = (est01 - score).ToString();
 			}else if(score<est02){
-				estrela1B.text = Mathf.FloorToInt((int)(est02 - score)).ToString();
-				estrela1S.text = Mathf.FloorToInt((int)(est02 - score)).ToString();
+				estrela1B.text = (est02 - score).ToString();
+				estrela1S.text = (est02 - score).ToString();
 			}else if(score<est03){
-				estrela1B.text = Mathf.FloorToInt((int)(est03 - score)).ToString();
-				estrela1S.text = Mathf.FloorToInt((int)(est03 - score)).ToString();
+				estrela1B.text = (est03 - score).ToString();
+				estrela1S.text = (est03 - score).ToString();
 			}else{
 				estrela1B.text = "000";
 				estrela1S.text = "000";

@@ -84,8 +84,8 @@ public class scoreScript : MonoBehaviour
 		fogos.SetActive(false);
 		
 		LoadData();
-		somScript = (SoundManager)Camera.mainCamera.GetComponent<SoundManager>();
-		scriptMenu = (MenuManipulator)Camera.mainCamera.GetComponent<MenuManipulator>();
+		somScript = Camera.mainCamera.GetComponent<SoundManager>();
+		scriptMenu = Camera.mainCamera.GetComponent<MenuManipulator>();
 		somScript.PlaySound(21,true,1F);
 		
 		
@@ -396,7 +396,7 @@ public class scoreScript : MonoBehaviour
 				listaDestroy.Add(Estrela01);
 				
 				estrelaProv = estrelasObj[scriptMenu.level];
-				estrelaScript = (Stars)estrelaProv.GetComponent<Stars>();
+				estrelaScript = estrelaProv.GetComponent<Stars>();
 				estrelaScript.SetStar(1);
 			}
 			if(incrementaScore >= scriptMenu.objectiveScore*1.1F){
@@ -405,7 +405,7 @@ public class scoreScript : MonoBehaviour
 				listaDestroy.Add(Estrela02);
 				
 				estrelaProv = estrelasObj[scriptMenu.level];
-				estrelaScript = (Stars)estrelaProv.GetComponent<Stars>();
+				estrelaScript = estrelaProv.GetComponent<Stars>();
 				estrelaScript.SetStar(2);
 			}
 			if(incrementaScore >= scriptMenu.objectiveScore*1.2F){
@@ -414,7 +414,7 @@ public class scoreScript : MonoBehaviour
 				listaDestroy.Add(Estrela03);
 				
 				estrelaProv = estrelasObj[scriptMenu.level];
-				estrelaScript = (Stars)estrelaProv.GetComponent<Stars>();
+				estrelaScript = estrelaProv.GetComponent<Stars>();
 				estrelaScript.SetStar(3);
 			}
 			
