@@ -72,7 +72,8 @@ public class MenuManipulator : MonoBehaviour {
 					if(botao.id == "nivel"){
 						ComecaNivel(botao.idLevel);
 					}
-					if(botao.id == "proxNivel"){
+					// The last slot is survivor's record, not a level.
+					if(botao.id == "proxNivel" && level + 1 < scriptScore.listaMelhores.Count - 1){
 						ComecaNivel(level + 1);
 					}
 					if(botao.id == "survivor"){

@@ -92,6 +92,17 @@ public class JobTests : GameTest
 	}
 
 	[Fact]
+	public void NoNextLevelAfterTheLast()
+	{
+		Start(saved: "destroyer=44 highScore45=70");
+		Do("click nivel44");
+		PopUntil(() => Score.mostrandoScore);
+		Do("wait 6", "click proxNivel", "wait 0.1");
+		Assert.Equal(44, Menu.level);
+		Assert.Equal(70, Score.listaMelhores[45]);
+	}
+
+	[Fact]
 	public void ProgressKept()
 	{
 		Start(saved: "destroyer=2 foffys=5");
